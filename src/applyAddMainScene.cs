@@ -4,6 +4,7 @@ public class applyAddMainScene : MonoBehaviour {
 
     void Awake()
     {
+        Invoke("loadAD", 0);
     }
 
     void loadAD()
