@@ -19,17 +19,15 @@ public class RemoveBall : MonoBehaviour
 	//on collision of ball
 	void OnTriggerEnter2D(Collider2D other)
 	{
-        // The effect and destroy run for anything entering the trigger, before the ball tag is
-        // checked.
-        particles = (GameObject)Instantiate(particleOnCollection);
-        particles.transform.localPosition = gameObject.transform.localPosition;
-		// Destroy takes effect at the end of the frame, so the lines after it still run this
-		// frame.
-		Destroy(gameObject);
-		GameManager.Instance.GoalAchieveCounter++;
-        ballThings.instanceBallThing.isNutCollected = true;
 		if(other.CompareTag(Constants.TAG_BALL))
 		{
+			particles = (GameObject)Instantiate(particleOnCollection);
+			particles.transform.localPosition = gameObject.transform.localPosition;
+			// Destroy takes effect at the end of the frame, so the lines after it still run this
+			// frame.
+			Destroy(gameObject);
+			GameManager.Instance.GoalAchieveCounter++;
+			ballThings.instanceBallThing.isNutCollected = true;
 			Vector3 localscale = transform.position; 
 
             ChangeSprite.instance.changeToCatchingSprite();

@@ -124,7 +124,7 @@ public class ReviewPanelScript : MonoBehaviour {
 			// Swapping the click method turns the same button into a toggle that calls the close
 			// method on its next press.
 			googleReviewMainButton.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = "DeactivatateReviewButtonsFromDialogueBox";
-			googleReviewMainButton.SetActive(false);
+			googleReviewMainButton.SetActive(true);
 		}
 	}
 

@@ -188,7 +188,11 @@ public class GameTests
 	[Fact]
 	public void EnteringEveryHoleWinsAfterAMomentAndOneOfTwoDoesNot()
 	{
-		Play("click NewGame", "wait 0.1", "touch 640 600", "release", "enter Hole(Clone)", "wait 0.7");
+		Play("click NewGame", "wait 0.1", "touch 640 600", "release");
+		Engine.Frame(() => Find("Hole(Clone)").SendMessage("OnTriggerEnter2D", Find("Line").GetComponent<Collider2D>()));
+		Play("wait 1");
+		Assert.Equal(Constants.GAME_SCENE, Scene);
+		Play("enter Hole(Clone)", "wait 0.7");
 		Assert.Equal(Constants.GAME_SCENE, Scene);
 		Play("wait 0.1");
 		Assert.Equal(Constants.GAME_OVER_SCENE, Scene);
@@ -275,11 +279,12 @@ public class GameTests
 	[Fact]
 	public void ReviewPanelOpensAndClosesHidingAndShowingTheOtherButtons()
 	{
-		string[] buttons = { "NewGame", "Continue", "Instruction", "googleReviewMainButton" };
+		string[] buttons = { "NewGame", "Continue", "Instruction" };
 		Assert.Null(Find("CloseReview"));
 		Play("click googleReviewMainButton");
 		Assert.NotNull(Find("CloseReview"));
 		Assert.All(buttons, name => Assert.Null(Find(name)));
+		Assert.NotNull(Find("googleReviewMainButton"));
 		Play("click CloseReview");
 		Assert.Null(Find("CloseReview"));
 		Assert.All(buttons, name => Assert.NotNull(Find(name)));
