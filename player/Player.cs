@@ -240,7 +240,7 @@ public static class Player
 
 	static GameObject Hole()
 	{
-		GameObject hole = Engine.Prefab(Make("Hole", 0, 0, Constants.TAG_HALL));
+		GameObject hole = Engine.Prefab(Make("Hole", 0, 0, Constants.TAG_HOLE));
 		hole.AddComponent<Collider2D>();
 		hole.AddComponent<Animator>();
 		hole.AddComponent<RemoveBall>().particleOnCollection = Engine.Prefab(Make("Particles", 0, 0));

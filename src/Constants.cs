@@ -13,7 +13,7 @@ public static class Constants
 	public const string TAG_DOWN_WALL = "DownWall";
 	public const string TAG_STRETCHABLE_LINE = "StretchableLine";
 	public const string TAG_BALL = "Ball";
-	public const string TAG_HALL = "Hole";
+	public const string TAG_HOLE = "Hole";
 	public const string TAG_DRAWING_AREA = "DrawingArea";   //drawing area tag
 	public const string TAG_GAME_CONTROLLER = "GameController";
 	

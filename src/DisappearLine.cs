@@ -13,7 +13,7 @@ public class DisappearLine : MonoBehaviour
         ballThings.instanceBallThing.isNutCollected = false;
         ChangeSprite.instance.changeToJumpingSprite();
 
-        if (other.gameObject.CompareTag("Ball"))
+        if (other.gameObject.CompareTag(Constants.TAG_BALL))
         {
             // The ball speeds up by 25% only while its upward speed is at most 15, which caps how
             // fast repeated bounces can make it; for example 12 becomes 15, and 16 is left as it

@@ -36,7 +36,7 @@ public class RemoveBall : MonoBehaviour
 			doorAnimator.SetBool(Constants.ANIMATION_ISBALLENTER,true);
 			if(DataStorage.RetrieveSound() == Constants.PLAYERPREF_SOUND_ON)
 			{
-				GameObject.FindGameObjectWithTag("GameController").
+				GameObject.FindGameObjectWithTag(Constants.TAG_GAME_CONTROLLER).
 					audio.Play();
 			}
 		}

@@ -132,7 +132,7 @@ public class GameTests
 		PlayerPrefs.SetInt(Constants.PLAYERPREF_CONTINUE_LEVEL_NUMBER, 45);
 		PlayerPrefs.SetInt(Constants.PLAYERPREF_CONTINUE_AVAILABLE_LINES, 3);
 		Play("click Continue", "wait 0.1");
-		Vector3[] holes = Engine.Objects.Where(o => o.CompareTag(Constants.TAG_HALL)).Select(o => o.transform.position).ToArray();
+		Vector3[] holes = Engine.Objects.Where(o => o.CompareTag(Constants.TAG_HOLE)).Select(o => o.transform.position).ToArray();
 		Assert.Equal(9, holes.Length);
 		for (int i = 0; i < holes.Length; i++)
 			for (int j = i + 1; j < holes.Length; j++)
