@@ -28,8 +28,6 @@ public class RemoveBall : MonoBehaviour
 			Destroy(gameObject);
 			GameManager.Instance.GoalAchieveCounter++;
 			ballThings.instanceBallThing.isNutCollected = true;
-			Vector3 localscale = transform.position; 
-
             ChangeSprite.instance.changeToCatchingSprite();
 
 			// doorAnimator is only set when an Animator exists; without one this throws.

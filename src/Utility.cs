@@ -8,7 +8,7 @@ public class Utility : MonoBehaviour {
 	{		
 		// Keeps the screen from dimming during play, since drawing may leave long gaps between
 		// touches.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 
