@@ -31,11 +31,11 @@ public class StretchCSharpScript : MonoBehaviour {
 			Vector3 clickPosition = Camera.main.ScreenToWorldPoint(
 				Input.mousePosition);
 
-			RaycastHit2D hitList = Physics2D.Raycast(clickPosition,Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast(clickPosition,Vector2.zero);
 
-			if(hitList.collider != null)
+			if(hit.collider != null)
 			{
-				if(hitList.collider.CompareTag(Constants.TAG_DRAWING_AREA))
+				if(hit.collider.CompareTag(Constants.TAG_DRAWING_AREA))
 				{					
 					isTouchDown = true;
 					manageLineTextScript.ChangeLineText();
@@ -57,12 +57,12 @@ public class StretchCSharpScript : MonoBehaviour {
 			Vector3 clickPosition = Camera.main.ScreenToWorldPoint(
 				Input.mousePosition);
 			
-			RaycastHit2D hitList = Physics2D.Raycast(clickPosition,Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast(clickPosition,Vector2.zero);
 
-			if(hitList.collider != null)
+			if(hit.collider != null)
 			{
 				// Dragging outside the drawing area keeps the last valid end point.
-				if(hitList.collider.CompareTag(Constants.TAG_DRAWING_AREA))
+				if(hit.collider.CompareTag(Constants.TAG_DRAWING_AREA))
 				{
 					pos2 = new Vector3(
 						Input.mousePosition.x, 
